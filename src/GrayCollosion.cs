@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Socket trigger for the gray wire. Level controllers read _wireConnectionCheck.
+/// </summary>
+public class GrayCollosion : MonoBehaviour {
+
+    public GameObject _GrayWireConneted;
+    public GameObject _GrayWire;
+    public bool     _wireConnectionCheck;
+    public GameObject falseText;
+    public GameObject trueText;
+    // Use this for initialization
+    void Start () {
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    public void MoveGrayWire()
+    {
+        // Copies screen pixels straight into position, so the wire follows the cursor only on a
+        // screen-space canvas.
+        _GrayWire.transform.position = Input.mousePosition;
+    }
+    public void YellowWireStop()
+    {
+        _GrayWire.SetActive(false);
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        // Tag comparison is exact and case-sensitive.
+        if (other.gameObject.tag == "gray")
+        {
+            falseText.SetActive(false);
+            trueText.SetActive(true);
+            print("i am in");
+            _GrayWire.SetActive(false);
+            _GrayWireConneted.SetActive(true);
+            // Only ever set true. A wrong wire arriving later does not clear it.
+            _wireConnectionCheck = true;
+        }
+        else
+        {
+            trueText.SetActive(false);
+            falseText.SetActive(true);
+            falseText.GetComponent<AudioSource>().Play();
+            falseText.GetComponent<Animator>().Play("FalseBlink");
+
+        }
+
+    }
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Socket trigger for the red wire. Level controllers read _wireConnectionCheck.
+/// </summary>
+public class RedCollosion : MonoBehaviour {
+
+    public GameObject _RedWireConneted;
+    public GameObject _RedWire;
+    public bool     _wireConnectionCheck;
+    public GameObject falseText;
+    public GameObject trueText;
+    // Use this for initialization
+    void Start () {
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    public void MoveRedWire()
+    {
+        // Copies screen pixels straight into position, so the wire follows the cursor only on a
+        // screen-space canvas.
+        _RedWire.transform.position = Input.mousePosition;
+    }
+    public void YellowWireStop()
+    {
+        _RedWire.SetActive(false);
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        // Tag comparison is exact and case-sensitive.
+        if (other.gameObject.tag == "red")
+        {
+            falseText.SetActive(false);
+            trueText.SetActive(true);
+            print("i am in");
+            _RedWire.SetActive(false);
+            _RedWireConneted.SetActive(true);
+            // Only ever set true. A wrong wire arriving later does not clear it.
+            _wireConnectionCheck = true;
+        }
+        else
+        {
+            trueText.SetActive(false);
+            falseText.SetActive(true);
+            falseText.GetComponent<AudioSource>().Play();
+            falseText.GetComponent<Animator>().Play("FalseBlink");
+
+        }
+
+    }
+}
