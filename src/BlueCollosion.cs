@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Socket trigger for the blue wire. Level controllers read _wireConnectionCheck.
+/// </summary>
+public class BlueCollosion : MonoBehaviour {
+
+    public GameObject _BlueWireConneted;
+    public GameObject _BlueWire;
+    public bool     _wireConnectionCheck;
+    public GameObject falseText;
+    public GameObject trueText;
+    // Use this for initialization
+    void Start () {
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    public void MoveBlueWire()
+    {
+        // Copies screen pixels straight into position, so the wire follows the cursor only on a
+        // screen-space canvas.
+        _BlueWire.transform.position = Input.mousePosition;
+    }
+    public void YellowWireStop()
+    {
+        _BlueWire.SetActive(false);
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        // Tag comparison is exact and case-sensitive.
+        if (other.gameObject.tag == "blue")
+        {
+            falseText.SetActive(false);
+            trueText.SetActive(true);
+            print("i am in");
+            _BlueWire.SetActive(false);
+            _BlueWireConneted.SetActive(true);
+            // Only ever set true. A wrong wire arriving later does not clear it.
+            _wireConnectionCheck = true;
+        }
+        else
+        {
+            trueText.SetActive(false);
+            falseText.SetActive(true);
+            falseText.GetComponent<AudioSource>().Play();
+            falseText.GetComponent<Animator>().Play("FalseBlink");
+        }
+
+    }
+}
