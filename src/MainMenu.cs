@@ -13,8 +13,8 @@ public class MainMenu : MonoBehaviour{
     void Start()
     {
         AdsManager.ShowGameStateAd(eGameStates.GAMEPLAY);
-        soundOn.SetActive(true);
-        soundOff.SetActive(false);
+        soundOn.SetActive(AudioListener.volume > 0);
+        soundOff.SetActive(AudioListener.volume == 0);
         // Initialises Unity Ads before other scenes poll Advertisement.isReady. false turns test
         // mode off.
         Advertisement.Initialize("YOUR_GAME_ID", false);

@@ -45,7 +45,7 @@ public class ScreenTests : SceneTest
     }
 
     [Fact]
-    public void MuteWaitsHalfASecondAndUnmuteDoesNot()
+    public void MuteWaitsHalfASecondAndOutlivesTheSceneAndUnmuteDoesNot()
     {
         var menu = Fill(Add<MainMenu>());
         Host.Run(0.02f);
@@ -55,6 +55,12 @@ public class ScreenTests : SceneTest
         Assert.True(menu.soundOn.activeSelf);
         Host.Run(0.2f);
         Assert.Equal(0, AudioListener.volume);
+        Assert.False(menu.soundOn.activeSelf);
+        Assert.True(menu.soundOff.activeSelf);
+        Application.LoadLevel("Selection");
+        Application.LoadLevel("MainMenu");
+        menu = Fill(Add<MainMenu>());
+        Host.Run(0.02f);
         Assert.False(menu.soundOn.activeSelf);
         Assert.True(menu.soundOff.activeSelf);
         menu._soundOff();
