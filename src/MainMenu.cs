@@ -53,8 +53,7 @@ public class MainMenu : MonoBehaviour{
 
     IEnumerator Play_Button()
     {
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("Selection");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Selection");
 
     }
     public void _soundOn()
