@@ -21,7 +21,7 @@ public class Level1 : MonoBehaviour
         // Any collider stops the TimeScript1 countdown and shows info. Only the "player" tag
         // activates the level1 objects.
         ts.timechecker = true;
-        info.gameObject.SetActive(true);
+        info.SetActive(true);
         if (other.gameObject.tag == "player")
         {
             for (int a = 0; a < level1.Length; a++)
@@ -32,6 +32,6 @@ public class Level1 : MonoBehaviour
     }
     public void close()
     {
-        info.gameObject.SetActive(false);
+        info.SetActive(false);
     }
 }

@@ -58,7 +58,7 @@ public class SelectionManager : MonoBehaviour {
     {
         // The loading overlay shows at once, and the scene loads after 2 s of scaled time.
         Invoke("Level1Loading" , 2f);
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
     }
     void Level1Loading()
     {
@@ -70,7 +70,7 @@ public class SelectionManager : MonoBehaviour {
     public void Level2()
     {
         Invoke("Level2Loading", 2f);
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
 
     }
     void Level2Loading()
@@ -82,7 +82,7 @@ public class SelectionManager : MonoBehaviour {
     public void Level3()
     {
         Invoke("Level3Loading", 2f);
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
     }
     void Level3Loading()
     {
@@ -92,7 +92,7 @@ public class SelectionManager : MonoBehaviour {
     public void Level4()
     {
         Invoke("Level4Loading" , 2f);
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
     }
     void Level4Loading()
     {
